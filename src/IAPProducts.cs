@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Named in Core only; nothing calls a member of it.
+/// </summary>
+public class IAPProducts : MonoBehaviour
+{
+}

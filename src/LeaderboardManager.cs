@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class LeaderboardManager : MonoBehaviour
+{
+    public void ShowLeaderBoard()
+    {
+        Social.ShowLeaderboardUI();
+    }
+}
