@@ -49,8 +49,8 @@ public class Audio_PaintSplat : MonoBehaviour
 
     public void UpdateSpeed()
     {
-        // Only the first splat source follows the time scale; the others keep their pitch.
-        splatSounds[0].pitch = Time.timeScale;
+        // Every splat source follows the time scale, since PlaySplat may pick any of them.
+        splatSounds.ForEach(splat => splat.pitch = Time.timeScale);
         fireSound.pitch      = Time.timeScale;
         thudSound.pitch      = Time.timeScale;
         badHitSound.pitch    = Time.timeScale;

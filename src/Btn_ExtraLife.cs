@@ -48,8 +48,9 @@ public class Btn_ExtraLife : MonoBehaviour, IPointerClickHandler
             Core.AdManager.ShowExtraLifeVideo();
         } else
         {
-            // If no video loaded in time, a life is awarded anyway.
+            // If no video loaded in time, a life is awarded anyway and the button works again.
             Core.Lives.AwardTenMinuteLife();
+            ShowWatchText();
         }
     }
 }

@@ -74,9 +74,9 @@ public class BulletManager : MonoBehaviour
 
     public void ShootBullet()
     {
-        // Shots may come before the appear routine has spawned every icon; the check allows the
-        // list to be one icon short.
-        if (BulletsRemaining > 0 && activeBullets.Count >= BulletsRemaining - 1)
+        // Shots may come before the appear routine has spawned every icon; a shot waits until the
+        // icon it empties is there.
+        if (BulletsRemaining > 0 && activeBullets.Count >= BulletsRemaining)
         {
             BulletsRemaining--;
             // Empties the top icon, so bullets are used from the top of the stack down.
