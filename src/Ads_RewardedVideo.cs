@@ -3,7 +3,7 @@ using System;
 using UnityEngine;
 
 // Ads_RewardedVideo Creates, loads, shows, handles events, and allow time to pass to hand out rewards for the video ad
-public class Ads_RewardedVideo : MonoBehaviour
+public class Ads_RewardedVideo
 {
     //Is the video for continueing or extra lives
     private bool isContinue;

@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.Advertisements;
 
 // Ads_UnityRewarded creates, shows, and handles UnityAd it's RewardedVideo
-public class Ads_UnityRewarded : MonoBehaviour
+public class Ads_UnityRewarded
 {
     //Make sure multiple rewards don't get passed out
     private bool rewardHandled = false;
@@ -16,9 +16,9 @@ public class Ads_UnityRewarded : MonoBehaviour
     public Ads_UnityRewarded()
     {
         // A new instance starts unhandled. AdManager replaces the instance after each result,
-        // which is how the next video can reward again.
+        // which is how the next video can reward again; Unity Ads is initialised only once.
         rewardHandled = false;
-        UnityEngine.Advertisements.Advertisement.Initialize("YOUR_UNITY_ADS_GAME_ID");
+        if (!Advertisement.isInitialized) UnityEngine.Advertisements.Advertisement.Initialize("YOUR_UNITY_ADS_GAME_ID");
     }
 
     /// <summary>

@@ -224,6 +224,7 @@ public class JobTests
         Program.Tap("ExtraLife");
         Assert.Equal("1", TextOf("Lives"));
         Assert.Equal("WATCH", TextOf("WatchText"));
+        Assert.DoesNotContain("Unity Ads initialised", Take());
 
         Advertisement.Ready = false;
         Program.Tap("ExtraLife");

@@ -79,6 +79,7 @@ namespace UnityEngine
             Time.time = 0;
             Time.deltaTime = 0;
             Time.timeScale = 1;
+            Advertisements.Advertisement.isInitialized = false;
             PlayerPrefs.Reload();
         }
 

@@ -55,8 +55,11 @@ namespace UnityEngine.Advertisements
         public static bool Ready = true;
         public static ShowResult Result = ShowResult.Finished;
 
+        public static bool isInitialized { get; internal set; }
+
         public static void Initialize(string gameId)
         {
+            isInitialized = true;
             PlayerLoop.Show("ads: Unity Ads initialised");
         }
 
