@@ -19,16 +19,15 @@ public class Chests_LevelUnlocks : MonoBehaviour
 
     void UpdateUI()
     {
-        // NextIndexToUnlock must stay inside the list; once every entry is used, this indexing
-        // throws.
-        unlockString.text = "COMPLETE LEVEL " + levelsToUnlockOnComplete[NextIndexToUnlock];
+        // Once every entry is used, the text is left as it is.
+        if (NextIndexToUnlock < levelsToUnlockOnComplete.Count) unlockString.text = "COMPLETE LEVEL " + levelsToUnlockOnComplete[NextIndexToUnlock];
         Chests.Manager.SetStartScreenChestAnim();
     }
 
     public bool IsReadyToUnlock()
     {
-        // Unlocks once the current level reaches the target level.
-        return Levels.Manager.CurrentLevel >= levelsToUnlockOnComplete[NextIndexToUnlock];
+        // Unlocks once the current level reaches the target level; none is left after the last.
+        return NextIndexToUnlock < levelsToUnlockOnComplete.Count && Levels.Manager.CurrentLevel >= levelsToUnlockOnComplete[NextIndexToUnlock];
     }
 
     public void CheckIfReadyToUnlock()

@@ -210,6 +210,18 @@ public class JobTests
         Assert.Equal("70", TextOf("Gems"));
         Assert.Equal("4", TextOf("SlowMoCount"));
         Assert.Equal("COMPLETE LEVEL 2", TextOf("UnlockText"));
+
+        // After the last unlock target (level 4) no chest is ready, and the save still loads.
+        WinLevel();
+        Program.Tap("ChestReady");
+        Program.Tap("ClaimChest");
+        WinLevel();
+        WinLevel();
+        Program.Tap("ChestReady");
+        Program.Tap("ClaimChest");
+        WinLevel();
+        Restart();
+        Assert.False(Shown("ChestReady"));
     }
 
     [Fact]
