@@ -73,8 +73,9 @@ public class Ads_Interstitial
     {
         MonoBehaviour.print("HandleAdClosed event received");
 
-        // Closing asks AdManager for a new, loaded instance. AdManager skips this once no-ads is
-        // bought, and then this instance stays in place.
+        // Closing destroys this shown ad and asks AdManager for a new, loaded instance. AdManager
+        // skips this once no-ads is bought, and then this instance stays in place, destroyed.
+        interstitial.Destroy();
         Core.AdManager.NewInterstitial();
     }
 

@@ -67,9 +67,9 @@ public class ColorManager : MonoBehaviour
         int colorStep = (Levels.Manager.CurrentFloor % Variables.Color.NumberOfSteps);
 
         int fromColIndex = colorIndex;
-        // Past the end of the list the blend starts again from the first colour, and the last
-        // colour blends back into the first.
-        if (fromColIndex >= Variables.Color.ColorList.Count) fromColIndex = 0;
+        // Past the end of the list the blend cycles through the list again, and the last colour
+        // blends back into the first.
+        if (fromColIndex >= Variables.Color.ColorList.Count) fromColIndex %= Variables.Color.ColorList.Count;
 
         int toColIndex = fromColIndex + 1;
         if (toColIndex >= Variables.Color.ColorList.Count) toColIndex = 0;

@@ -107,6 +107,12 @@ namespace GoogleMobileAds.Api
             OnAdOpening?.Invoke(this, EventArgs.Empty);
             OnAdClosed?.Invoke(this, EventArgs.Empty);
         }
+
+        public void Destroy()
+        {
+            loaded = false;
+            PlayerLoop.Show("ads: interstitial destroyed");
+        }
     }
 
     public class RewardBasedVideoAd
