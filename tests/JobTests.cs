@@ -219,7 +219,6 @@ public class JobTests
         WinLevel();
         Program.Tap("ChestReady");
         Program.Tap("ClaimChest");
-        WinLevel();
         Restart();
         Assert.False(Shown("ChestReady"));
     }
