@@ -37,10 +37,10 @@ public class Btn_ExtraLife : MonoBehaviour, IPointerClickHandler
     {
         watchText.text = "LOADING...";
         // Waits at most 8 seconds for the video to load.
-        float shame = 0;
-        while (!Core.AdManager.IsContinueVideoLoaded() && shame < 8f)
+        float waited = 0;
+        while (!Core.AdManager.IsContinueVideoLoaded() && waited < 8f)
         {
-            shame += Time.deltaTime;
+            waited += Time.deltaTime;
             yield return null;
         }
         if (Core.AdManager.IsContinueVideoLoaded())
