@@ -18,7 +18,7 @@ public class Ads_UnityRewarded
         // A new instance starts unhandled. AdManager replaces the instance after each result,
         // which is how the next video can reward again; Unity Ads is initialised only once.
         rewardHandled = false;
-        if (!Advertisement.isInitialized) UnityEngine.Advertisements.Advertisement.Initialize("YOUR_UNITY_ADS_GAME_ID");
+        if (!Advertisement.isInitialized) Advertisement.Initialize("YOUR_UNITY_ADS_GAME_ID");
     }
 
     /// <summary>
