@@ -10,16 +10,17 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
-/// One test a job, through the example's scene, with taps, keys and frames as the example gives them.
+/// A test for each thing the game does, through the example's scene, with taps, keys and frames as
+/// the example gives them.
 /// A level is two floors of three bullets; level 1 (the player's level 2) is the boss level.
 /// </summary>
-public class JobTests
+public class GameTests
 {
     static readonly Color Red = new Color(1, 0, 0);
 
     StringWriter output = new StringWriter();
 
-    public JobTests()
+    public GameTests()
     {
         PlayerPrefs.DeleteAll();
         Advertisement.Ready = true;
